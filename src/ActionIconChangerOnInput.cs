@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ActionIconChangerOnInput : MonoBehaviour
+{
+    public enum Staters { Active, Inactive }
+
+    public Staters CurrState;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AreaRelativeSfxVolScr : MonoBehaviour
+{
+    public float TargetVol;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogPitchHoldersScr : MonoBehaviour
+{
+    public System.Collections.Generic.List<DialogPitchShiftBuilder> PitchHolders = new System.Collections.Generic.List<DialogPitchShiftBuilder>();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A dialog pitch shift, as listed in the inspector.
+/// </summary>
+[System.Serializable]
+public class DialogPitchShiftBuilder
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LaggedSceneLoaderScr : MonoBehaviour
+{
+    public enum FiltertModes { Normal, Faded }
+}

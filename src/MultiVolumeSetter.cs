@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MultiVolumeSetter : MonoBehaviour
+{
+    public float Voler;
+}

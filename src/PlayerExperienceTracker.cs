@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerExperienceTracker : MonoBehaviour
+{
+    public int LevelEXP;
+    public int RequiredEXP;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PlayerHeatlhScript : MonoBehaviour
+{
+    public enum Statuses { Normal, Poisoned }
+
+    public int CurrentHealth;
+    public int MaxHealth;
+    public Statuses CurrStatus = Statuses.Normal;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RelativeSfxVolScr : MonoBehaviour
+{
+    public float MaxSfxVol;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ScenePlayerSpawner : MonoBehaviour
+{
+    public enum BypasserModes { Everything, JustMusic, JustSfx }
+}

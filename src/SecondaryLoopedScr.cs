@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SecondaryLoopedScr : MonoBehaviour
+{
+    public enum Staters { Idle, Playing, Fading }
+
+    public Staters CurrState;
+}

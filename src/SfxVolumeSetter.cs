@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SfxVolumeSetter : MonoBehaviour
+{
+    public float TargetVol;
+}

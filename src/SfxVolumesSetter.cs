@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SfxVolumesSetter : MonoBehaviour
+{
+    public float TargetVol;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SpectrumDetektor : MonoBehaviour
+{
+    public bool Beated;
+}

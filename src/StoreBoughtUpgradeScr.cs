@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StoreBoughtUpgradeScr : MonoBehaviour
+{
+    public enum TypesOfUpgrades { SwordUpgrade, SlingUpgrade, HammerUpgrade, StaminaUpgrade, LifeUpgrade, PotionUpGrade }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// One harvested instance of a dialog text.
+/// </summary>
+[System.Serializable]
+public class TextDialogScriptableBuilder
+{
+}
