@@ -126,9 +126,8 @@ public class PlayerTrackingFunctions
                 int ToUse = 0;
                 bool ToDo = false;
 
-                // The Count > 0 check does not guarantee that index 13 exists, so the list needs
-                // at least 14 entries.
-                if (GamePlayerPrefList.Database != null && GamePlayerPrefList.Database.RunningLists.GeneralList.Count > 0 && GamePlayerPrefList.Database.RunningLists.GeneralList.Count > 0 && GamePlayerPrefList.Database.RunningLists.GeneralList[13].PrefValue > 0) {
+                // Entry 13 is read only when the list holds it.
+                if (GamePlayerPrefList.Database != null && GamePlayerPrefList.Database.RunningLists.GeneralList.Count > 0 && GamePlayerPrefList.Database.RunningLists.GeneralList.Count > 13 && GamePlayerPrefList.Database.RunningLists.GeneralList[13].PrefValue > 0) {
                     ToUse = GamePlayerPrefList.Database.RunningLists.GeneralList[13].PrefValue;
                     ToDo = true;
                 } 
@@ -5506,8 +5505,8 @@ public class PlayerTrackingFunctions
     }
 
     /// <summary>
-    /// Counts occurrences by repeatedly taking the rest of the string. After a match, i is set from
-    /// the position inside that remainder.
+    /// Counts occurrences by repeatedly taking the rest of the string. After a match, the search
+    /// goes on from just past the match's start in BaseString.
     /// </summary>
     public int StringIncidencesCounterM(string BaseString, string CheckString) 
     {
@@ -5527,7 +5526,7 @@ public class PlayerTrackingFunctions
             else
             {
                 Returner += 1;
-                i = CheckingString.IndexOf(CheckString) + 1;
+                i += CheckingString.IndexOf(CheckString);
             }
 
             if (IsOver)
@@ -5576,7 +5575,7 @@ public class PlayerTrackingFunctions
 
                 if (ItCounts) {
                     Returner += 1;
-                    i = CheckingString.IndexOf(CheckString) + 1;
+                    i += CheckingString.IndexOf(CheckString);
                 }
             }
 
