@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine.InputSystem;
 using System.Linq;
 using System.Reflection;
@@ -5453,8 +5454,29 @@ public class PlayerTrackingFunctions
         }
     }
 
+    /// <summary>
+    /// Commits the object's text (blank without a TextMesh) as one instance, a file named after
+    /// the instance id in the language's folder for the scene, unless that text is there already.
+    /// </summary>
     public void CommitAssetLocalizationAssetM(string BuildLanguage, string CurrentScene, int ObjectInstance, GameObject BuildFromObjt, bool ClearEmptyInstances)
     {
+        string CheckDir = LocalizationDirM(BuildLanguage, CurrentScene);
+        Directory.CreateDirectory(CheckDir);
+
+        TextDialogScriptableBuilder Instancer = new TextDialogScriptableBuilder();
+        Instancer.Text = BuildFromObjt.GetComponent<TextMesh>() ? BuildFromObjt.GetComponent<TextMesh>().text : "";
+
+        if (CheckIfNotRecurrentInstanceM(CheckDir, Instancer)) {
+            File.WriteAllText(Path.Combine(CheckDir, ObjectInstance + ".asset"), Instancer.Text);
+        }
+
+        if (ClearEmptyInstances) {
+            ClearBlankMinnedTextIntancesM(BuildLanguage, CurrentScene);
+        }
+    }
+
+    private string LocalizationDirM(string BuildLanguage, string CurrentScene) {
+        return Path.Combine(Application.dataPath, BuildLanguage, CurrentScene);
     }
 
     /// <summary>
@@ -5464,8 +5486,19 @@ public class PlayerTrackingFunctions
         return BaseString.Replace("(", "").Replace(")", "").Replace(":", "").Replace(";", "").Replace("ñ", "n").Replace("<", "").Replace(">", "").Replace("¿", "").Replace("?", "").Replace("!", "").Replace("¡", "");
     }
 
+    /// <summary>
+    /// Deletes the committed instances whose text is blank.
+    /// </summary>
     public void ClearBlankMinnedTextIntancesM(string BuildLanguage, string CurrentScene)
     {
+        List<string> Instances = ClearOfMetasM(Directory.GetFiles(LocalizationDirM(BuildLanguage, CurrentScene)).ToList());
+
+        for (int i = 0; i < Instances.Count; i++)
+        {
+            if (string.IsNullOrWhiteSpace(File.ReadAllText(Instances[i]))) {
+                File.Delete(Instances[i]);
+            }
+        }
     }
 
   public string RetrieveLastCharM() {
@@ -5478,8 +5511,21 @@ public class PlayerTrackingFunctions
         return Returner;
     }
 
+    /// <summary>
+    /// False when an instance with the same text is already committed in CheckDir.
+    /// </summary>
     public bool CheckIfNotRecurrentInstanceM(string CheckDir, TextDialogScriptableBuilder Instancer) {
         bool Retorner = true;
+
+        List<string> Instances = ClearOfMetasM(Directory.GetFiles(CheckDir).ToList());
+
+        for (int i = 0; i < Instances.Count; i++)
+        {
+            if (File.ReadAllText(Instances[i]) == Instancer.Text) {
+                Retorner = false;
+                break;
+            }
+        }
 
         return Retorner;
     }

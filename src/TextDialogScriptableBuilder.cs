@@ -4,4 +4,5 @@
 [System.Serializable]
 public class TextDialogScriptableBuilder
 {
+    public string Text;
 }
