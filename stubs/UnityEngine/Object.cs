@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Object
     {
         static int NextId;
-        readonly int InstanceId = ++NextId;
+        int InstanceId = ++NextId;
         internal bool Destroyed;
 
         public string name = "";
@@ -88,6 +88,7 @@ namespace UnityEngine
 
             foreach (Component Comp in Original.Components.Where(C => !(C is Transform))) {
                 Component Copy = (Component)Comp.MemberwiseClone();
+                Copy.InstanceId = ++NextId;
                 Copy.gameObject = Clone;
                 Clone.Components.Add(Copy);
                 GameObject.WakeM(Copy);
