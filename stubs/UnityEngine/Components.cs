@@ -17,22 +17,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class {
             return gameObject.GetComponent<T>();
         }
-
-        public T[] GetComponents<T>() where T : class {
-            return gameObject.GetComponents<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>() where T : class {
-            return gameObject.GetComponentsInChildren<T>();
-        }
-
-        public T GetComponentInChildren<T>() where T : class {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
-        public T GetComponentInParent<T>() where T : class {
-            return gameObject.GetComponentInParent<T>();
-        }
     }
 
     public class Behaviour : Component
@@ -73,10 +57,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public void SetParent(Transform NewParent) {
-            parent = NewParent;
-        }
     }
 
     public enum ForceMode { Force, Impulse }
@@ -88,10 +68,10 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public RigidbodyConstraints constraints;
-        public float mass = 1;
 
+        /// <summary>Every force is taken as an impulse on a body of mass 1.</summary>
         public void AddForce(Vector3 Force, ForceMode Mode) {
-            velocity = velocity + Force * (1 / mass);
+            velocity = velocity + Force;
         }
 
         /// <summary>

@@ -146,15 +146,8 @@ namespace UnityEngine
             Scene.Add(this);
         }
 
-        public GameObject() : this("New Game Object") {
-        }
-
         public bool activeInHierarchy {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
-
-        public GameObject gameObject {
-            get { return this; }
         }
 
         public void SetActive(bool Value) {
