@@ -5504,7 +5504,7 @@ public class PlayerTrackingFunctions
   public string RetrieveLastCharM() {
         string Returner = null;
 
-        if (NewInputListenerTaltezoScr.Instance != null && NewInputListenerTaltezoScr.Instance.InputtedTextCheck && NewInputListenerTaltezoScr.Instance.InputtedText.Substring(NewInputListenerTaltezoScr.Instance.InputtedText.Length - 1) != "") {
+        if (NewInputListenerTaltezoScr.Instance != null && NewInputListenerTaltezoScr.Instance.InputtedTextCheck && NewInputListenerTaltezoScr.Instance.InputtedText != "") {
             Returner = NewInputListenerTaltezoScr.Instance.InputtedText.Substring(NewInputListenerTaltezoScr.Instance.InputtedText.Length - 1);
         }
 
@@ -5604,9 +5604,9 @@ public class PlayerTrackingFunctions
             {
                 bool ItCounts = false;
 
-                // Compares the AfterCheck.Length characters that follow each match with
-                // AfterCheck. Match decides whether equal or unequal text is counted.
-                string NewChecker = CheckingString.Substring(CheckingString.IndexOf(CheckString) + CheckString.Length, AfterCheck.Length);
+                // Compares the AfterCheck.Length characters that follow each match (fewer, or none,
+                // near the end) with AfterCheck. Match decides whether equal or unequal text is counted.
+                string NewChecker = new string(CheckingString.Substring(CheckingString.IndexOf(CheckString) + CheckString.Length).Take(AfterCheck.Length).ToArray());
 
                 if (Match) {
 

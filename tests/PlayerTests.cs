@@ -223,8 +223,9 @@ public class PlayerTests : SceneTest
         Assert.False(Tracker.CheckIfCanInteractNoStill(Exper));
 
         Assert.Null(Tracker.RetrieveLastCharM());
-        Listener.InputtedText = "Liza";
         Listener.InputtedTextCheck = true;
+        Assert.Null(Tracker.RetrieveLastCharM());
+        Listener.InputtedText = "Liza";
         Assert.Equal("a", Tracker.RetrieveLastCharM());
     }
 

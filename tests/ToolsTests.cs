@@ -117,5 +117,9 @@ public class ToolsTests : SceneTest
 
         Assert.Equal(2, Counted(() => Tracker.StringIncidencesCounterM("<b>1<b>2<b>1", "<b>", "1", true)));
         Assert.Equal(1, Counted(() => Tracker.StringIncidencesCounterM("<b>1<b>2<b>1", "<b>", "1", false)));
+        // A match nearer the end than AfterCheck is long compares the text that does follow.
+        Assert.Equal(1, Counted(() => Tracker.StringIncidencesCounterM("#rA#", "#", "r", false)));
+        Assert.Equal(1, Counted(() => Tracker.StringIncidencesCounterM("x#r#", "#", "r", true)));
+        Assert.Equal(2, Counted(() => Tracker.StringIncidencesCounterM("#rA#gB#rC.", "#", "r", true)));
     }
 }
