@@ -97,6 +97,8 @@ public class ToolsTests : SceneTest
         Assert.True(Tracker.CheckStringDoesntHaveErrorControlCharsM("Hello"));
         Assert.False(Tracker.CheckStringDoesntHaveErrorControlCharsM("Hÿllo"));
         Assert.True(Tracker.CheckStringDoesntHaveErrorControlCharsM("Hÿllo          "));
+        Assert.Equal(2, Counted(() => Tracker.StringIncidencesCounterM("ab ab", "ab")));
+        Assert.Equal(2, Counted(() => Tracker.StringIncidencesCounterM("<b>1<b>2<b>1", "<b>", "1", true)));
     }
 
     /// <summary>
@@ -110,12 +112,10 @@ public class ToolsTests : SceneTest
 
     [Fact]
     public void StringIncidencesAreCountedOnceEach() {
-        Assert.Equal(2, Counted(() => Tracker.StringIncidencesCounterM("ab ab", "ab")));
         Assert.Equal(3, Counted(() => Tracker.StringIncidencesCounterM("abcabcabc", "abc")));
         Assert.Equal(1, Counted(() => Tracker.StringIncidencesCounterM("xxab", "ab")));
         Assert.Equal(0, Counted(() => Tracker.StringIncidencesCounterM("xyz", "ab")));
 
-        Assert.Equal(2, Counted(() => Tracker.StringIncidencesCounterM("<b>1<b>2<b>1", "<b>", "1", true)));
         Assert.Equal(1, Counted(() => Tracker.StringIncidencesCounterM("<b>1<b>2<b>1", "<b>", "1", false)));
         // A match nearer the end than AfterCheck is long compares the text that does follow.
         Assert.Equal(1, Counted(() => Tracker.StringIncidencesCounterM("#rA#", "#", "r", false)));
